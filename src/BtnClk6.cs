@@ -7,6 +7,8 @@ public class BtnClk6 : MonoBehaviour
     private int mode = 0;
     private int cnt1 = 0;
     GameObject target;
+    Vector3 cpos;
+    bool camship = false;
     GameObject ctrl;
     CharacterController box1;
     CharacterController box2;
@@ -215,7 +217,7 @@ public class BtnClk6 : MonoBehaviour
 		cnt1 = 0;
 
         target = GameObject.Find("car");
-        Vector3 cpos = GameObject.Find("Main Camera").transform.position;
+        cpos = GameObject.Find("Main Camera").transform.position;
 
         GameObject.Find("ctrl1").transform.position = new Vector3(0f + 0.4665f, yy0, 0f);
         GameObject.Find("ctrl2").transform.position = new Vector3(0f - 0.4665f, yy0, 0f);
@@ -313,6 +315,26 @@ public class BtnClk6 : MonoBehaviour
             target.transform.eulerAngles = new Vector3(target.transform.eulerAngles.x, target.transform.eulerAngles.y, d3);
 
 		}
+
+        if (!camship)
+        {
+            Quaternion targetrot = Quaternion.LookRotation(target.transform.position - transform.position);
+            transform.rotation = Quaternion.Slerp(transform.rotation, targetrot, Time.deltaTime * camSpeed);
+        }
+    }
+
+    void camerachange()
+    {
+        camship = !camship;
+        if (camship)
+        {
+            transform.parent = target.transform;
+        }
+        else
+        {
+            transform.parent = null;
+            transform.position = cpos;
+        }
     }
 
 
