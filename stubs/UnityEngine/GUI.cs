@@ -44,7 +44,7 @@ namespace UnityEngine
 		// The controls of the last Repaint: kind, rect, text, and a label's text colour.
 		public static readonly List<(string kind, Rect rect, string text, Color? textColor)> drawn = new List<(string, Rect, string, Color?)>();
 
-		static bool Clicked(string kind, Rect rect, string text, Color? textColor = null)
+		static bool Control(string kind, Rect rect, string text, Color? textColor = null)
 		{
 			if (Event.current.type == EventType.Repaint) {
 				drawn.Add((kind, rect, text, textColor));
@@ -54,27 +54,27 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			return Clicked("Button", position, text);
+			return Control("Button", position, text);
 		}
 
 		public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
 		{
-			return Clicked("Toggle", position, text) ? !value : value;
+			return Control("Toggle", position, text) ? !value : value;
 		}
 
 		public static void Box(Rect position, string text)
 		{
-			Clicked("Box", position, text);
+			Control("Box", position, text);
 		}
 
 		public static void Box(Rect position, string text, GUIStyle style)
 		{
-			Clicked("Box", position, text);
+			Control("Box", position, text);
 		}
 
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
-			Clicked("Label", position, text, style.normal.textColor);
+			Control("Label", position, text, style.normal.textColor);
 		}
 	}
 }
