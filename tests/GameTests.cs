@@ -22,6 +22,16 @@ public class GameTests
 		return GUI.drawn.Exists(c => c.text == text);
 	}
 
+	// The scene stays for the given frames and the next one is loaded in the frame after them.
+	static void LoadsAfter(int frames, string next)
+	{
+		string scene = Player.scene;
+		Player.Frames(frames);
+		Assert.Equal(scene, Player.scene);
+		Player.Frames(1);
+		Assert.Equal(next, Player.scene);
+	}
+
 	// How straight the camera looks at a thing: 1 dead on.
 	static float Aim(Transform camera, Transform thing)
 	{
@@ -119,10 +129,7 @@ public class GameTests
 		Assert.True(GameObject.Find("booster").particleSystem.enableEmission);
 		Player.Frames(1000);
 		Assert.False(GameObject.Find("booster").particleSystem.enableEmission);
-		Player.Frames(1500);
-		Assert.Equal("main03", Player.scene);
-		Player.Frames(1);
-		Assert.Equal("main04", Player.scene);
+		LoadsAfter(1500, "main04");
 	}
 
 	[Fact]
@@ -140,10 +147,7 @@ public class GameTests
 	public void Main04LoadsMain05After600Frames()
 	{
 		Player.Begin("main04");
-		Player.Frames(600);
-		Assert.Equal("main04", Player.scene);
-		Player.Frames(1);
-		Assert.Equal("main05", Player.scene);
+		LoadsAfter(600, "main05");
 	}
 
 	[Fact]
