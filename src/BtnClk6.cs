@@ -43,8 +43,6 @@ public class BtnClk6 : MonoBehaviour
 		int buttonWidth = 60;
 		int intv = Screen.height - buttonHeight * 4 - 10;
 
-		Vector3 pos = transform.position;
-
 		Rect rect1	= new Rect(10 + buttonWidth - 5, intv + buttonHeight, buttonWidth + 10, buttonHeight);
 		Rect rect11 = new Rect(15 + buttonWidth - 5, intv + buttonHeight + 10, buttonWidth + 10, buttonHeight);
 
@@ -305,7 +303,6 @@ public class BtnClk6 : MonoBehaviour
             float y1 = box1.transform.position.y - box2.transform.position.y;
 
             target.transform.position = position;
-            float y2 = target.transform.position.y - box1.transform.position.y;
 
             float d3 = y1 * 50f;
 

@@ -119,8 +119,7 @@ public class BtnClk3 : MonoBehaviour {
 				
 		if (mode==25 || mode==26 || mode==27) {
 			if(cnt3<13000){
-				Vector3 zoo = tansagrp.transform.position;
-				Vector3 ve1 = new Vector3(0f - zoo.x , 0f - tansagrp.transform.position.y , 0f - tansagrp.transform.position.z);
+				Vector3 ve1 = new Vector3(0f - tansagrp.transform.position.x , 0f - tansagrp.transform.position.y , 0f - tansagrp.transform.position.z);
 				ve1=ve1.normalized;
 				float spd= 0.05f;
 				tansagrp.transform.position = new Vector3(tansagrp.transform.position.x+(spd*ve1.x),tansagrp.transform.position.y+(spd * ve1.y),tansagrp.transform.position.z + (spd * ve1.z));
@@ -175,8 +174,7 @@ public class BtnClk3 : MonoBehaviour {
 		}}
 		
 		if(mode == 26){
-			Vector3 eazz = center.transform.eulerAngles;
-			if(eazz.y>=75f){
+			if(center.transform.eulerAngles.y>=75f){
 				if(center.transform.eulerAngles.y<=100f){
 			if (GUI.Button (new Rect (Screen.width-120,Screen.height-120,100,100) , "Back to\nthe earth", skin.button)) {
 			rocketconnect.transform.DetachChildren();
@@ -202,8 +200,6 @@ public class BtnClk3 : MonoBehaviour {
 		tmpw=60;
 
 		cy = Screen.height-tmpw*4-10;	//Foward
-
-		Vector3 eaz=transform.position;
 
 		Rect r 		= new Rect(10+w-5,cy+tmpw,w+10,tmpw);
 		Rect r_tgl	= new Rect(15+w-5,cy+tmpw+10,w+10,tmpw);

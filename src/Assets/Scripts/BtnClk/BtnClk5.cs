@@ -121,8 +121,6 @@ public class BtnClk5 : MonoBehaviour {
 
 		cy = Screen.height-tmpw*4-10;	//Foward
 
-		Vector3 eaz=transform.position;
-
 		Rect r 		= new Rect(10+w-5,cy+tmpw,w+10,tmpw);
 		Rect r_tgl	= new Rect(15+w-5,cy+tmpw+10,w+10,tmpw);
 		GUI.Box (r, string.Empty, skin.box);
@@ -255,9 +253,8 @@ public class BtnClk5 : MonoBehaviour {
 		//End of Down
 			
 		//set downside area
-		Vector3 ez2 = transform.position;
 		float ddataaa = 0.4f;
-		if(ez2.y<ddataaa){
+		if(transform.position.y<ddataaa){
 			transform.position = new Vector3(transform.position.x , ddataaa , transform.position.z);
 		}
 		
