@@ -86,11 +86,11 @@ public class BtnClk2 : MonoBehaviour {
 		Quaternion newRotation = Quaternion.LookRotation(target.transform.position - this.transform.position);
 		this.transform.rotation = Quaternion.Slerp(this.transform.rotation,newRotation,Time.deltaTime*camSpeed);
 
-		Vector3 abc;
+		Vector3 direction;
 		if(mode >= 11){
-			abc = zero.transform.position - main02.transform.position;
-			abc=abc.normalized;
-			main02.transform.Translate(abc*0.3f);
+			direction = zero.transform.position - main02.transform.position;
+			direction=direction.normalized;
+			main02.transform.Translate(direction*0.3f);
 		}
 
 	}

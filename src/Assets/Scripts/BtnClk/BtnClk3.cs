@@ -119,10 +119,10 @@ public class BtnClk3 : MonoBehaviour {
 				
 		if (mode==25 || mode==26 || mode==27) {
 			if(cnt3<13000){
-				Vector3 ve1 = new Vector3(0f - tansagrp.transform.position.x , 0f - tansagrp.transform.position.y , 0f - tansagrp.transform.position.z);
-				ve1=ve1.normalized;
+				Vector3 direction = new Vector3(0f - tansagrp.transform.position.x , 0f - tansagrp.transform.position.y , 0f - tansagrp.transform.position.z);
+				direction=direction.normalized;
 				float spd= 0.05f;
-				tansagrp.transform.position = new Vector3(tansagrp.transform.position.x+(spd*ve1.x),tansagrp.transform.position.y+(spd * ve1.y),tansagrp.transform.position.z + (spd * ve1.z));
+				tansagrp.transform.position = new Vector3(tansagrp.transform.position.x+(spd*direction.x),tansagrp.transform.position.y+(spd * direction.y),tansagrp.transform.position.z + (spd * direction.z));
 				if(cnt3<360){
 					tansa.transform.Rotate(0f,0.5f,0f);
 				}

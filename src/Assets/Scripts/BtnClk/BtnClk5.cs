@@ -24,8 +24,8 @@ public class BtnClk5 : MonoBehaviour {
 	float t = 0f;
 	float t2 = 0.3f;
 	
-	Vector3 ve1;
-	Vector3 ve2;
+	Vector3 rocketpos;
+	Vector3 parapos;
 	
 	float boms = 0.1f;
 	
@@ -76,8 +76,8 @@ public class BtnClk5 : MonoBehaviour {
 		if(mode == 41){
 			GameObject.Find("rocketconnect").transform.DetachChildren();
 			mode ++;
-			ve1 = rocketobj.transform.position;
-			ve2 = paraobj.transform.position;
+			rocketpos = rocketobj.transform.position;
+			parapos = paraobj.transform.position;
 		}
 		
 		if(mode == 42){
@@ -85,9 +85,9 @@ public class BtnClk5 : MonoBehaviour {
 				bom.transform.localScale = new Vector3(boms,boms,boms);
 				boms = boms+0.05f;
 			}
-			rocketobj.transform.position = new Vector3(ve1.x,ve1.y+0.03f*Mathf.Sin(t) - boms*0.04f,ve1.z);
+			rocketobj.transform.position = new Vector3(rocketpos.x,rocketpos.y+0.03f*Mathf.Sin(t) - boms*0.04f,rocketpos.z);
 			t = t + 0.03f;
-			paraobj.transform.position = new Vector3(ve2.x,ve2.y+0.03f*Mathf.Sin(t2) - boms*0.2f,ve2.z);
+			paraobj.transform.position = new Vector3(parapos.x,parapos.y+0.03f*Mathf.Sin(t2) - boms*0.2f,parapos.z);
 			t2 = t2 + 0.023f;
 		}
 		
@@ -253,9 +253,9 @@ public class BtnClk5 : MonoBehaviour {
 		//End of Down
 			
 		//set downside area
-		float ddataaa = 0.4f;
-		if(transform.position.y<ddataaa){
-			transform.position = new Vector3(transform.position.x , ddataaa , transform.position.z);
+		float minHeight = 0.4f;
+		if(transform.position.y<minHeight){
+			transform.position = new Vector3(transform.position.x , minHeight , transform.position.z);
 		}
 		
 		if (GUI.Button (new Rect (10,10,100,100) , "Reset", skin.button)) {
