@@ -193,16 +193,16 @@ public class BtnClk3 : MonoBehaviour {
 		
 		
 		
-		int w, tmpw, cy;
+		int buttonWidth, buttonHeight, cy;
 	
 		
-		w=60;
-		tmpw=60;
+		buttonWidth=60;
+		buttonHeight=60;
 
-		cy = Screen.height-tmpw*4-10;	//Foward
+		cy = Screen.height-buttonHeight*4-10;	//Foward
 
-		Rect r 		= new Rect(10+w-5,cy+tmpw,w+10,tmpw);
-		Rect r_tgl	= new Rect(15+w-5,cy+tmpw+10,w+10,tmpw);
+		Rect r 		= new Rect(10+buttonWidth-5,cy+buttonHeight,buttonWidth+10,buttonHeight);
+		Rect r_tgl	= new Rect(15+buttonWidth-5,cy+buttonHeight+10,buttonWidth+10,buttonHeight);
 		GUI.Box (r, string.Empty, skin.box);
 		//response
 		if (Event.current.type == EventType.mouseDown) {
@@ -223,8 +223,8 @@ public class BtnClk3 : MonoBehaviour {
 		//End of Foward
 
 		//Back
-		Rect r3		= new Rect(10+w-5,cy+tmpw*2,w+10,tmpw);
-		Rect r3_tgl	= new Rect(15+w-5,cy+tmpw*2+10,w+10,tmpw);
+		Rect r3		= new Rect(10+buttonWidth-5,cy+buttonHeight*2,buttonWidth+10,buttonHeight);
+		Rect r3_tgl	= new Rect(15+buttonWidth-5,cy+buttonHeight*2+10,buttonWidth+10,buttonHeight);
 		GUI.Box (r3, string.Empty, skin.box);
 		//response
 		if (Event.current.type == EventType.mouseDown) {
@@ -245,8 +245,8 @@ public class BtnClk3 : MonoBehaviour {
 		//End of Back
 
 		//Left
-		Rect r2 = new Rect(10f,cy+tmpw,w-5,tmpw*2);
-		Rect r2_tgl	= new Rect(15f,cy+tmpw+10,w-5,tmpw*2);
+		Rect r2 = new Rect(10f,cy+buttonHeight,buttonWidth-5,buttonHeight*2);
+		Rect r2_tgl	= new Rect(15f,cy+buttonHeight+10,buttonWidth-5,buttonHeight*2);
 		GUI.Box (r2, string.Empty, skin.box);
 		//response
 		if (Event.current.type == EventType.mouseDown) {
@@ -267,8 +267,8 @@ public class BtnClk3 : MonoBehaviour {
 		//End of Left
 
 		//Right
-		Rect r4 = new Rect(10+w*2+5,cy+tmpw,w-5,tmpw*2);
-		Rect r4_tgl	= new Rect(15+w*2+5,cy+tmpw+10,w-5,tmpw*2);
+		Rect r4 = new Rect(10+buttonWidth*2+5,cy+buttonHeight,buttonWidth-5,buttonHeight*2);
+		Rect r4_tgl	= new Rect(15+buttonWidth*2+5,cy+buttonHeight+10,buttonWidth-5,buttonHeight*2);
 		GUI.Box (r4, string.Empty, skin.box);
 		//response
 		if (Event.current.type == EventType.mouseDown) {
@@ -289,8 +289,8 @@ public class BtnClk3 : MonoBehaviour {
 		//End of Right
 
 		//Up
-		Rect r5 = new Rect(10f,cy+5,w*3,tmpw-5);
-		Rect r5_tgl	= new Rect(15f,cy+10+5,w*3,tmpw-5);
+		Rect r5 = new Rect(10f,cy+5,buttonWidth*3,buttonHeight-5);
+		Rect r5_tgl	= new Rect(15f,cy+10+5,buttonWidth*3,buttonHeight-5);
 		GUI.Box (r5, string.Empty, skin.box);
 		//response
 		if (Event.current.type == EventType.mouseDown) {
@@ -311,8 +311,8 @@ public class BtnClk3 : MonoBehaviour {
 		//End of Up
 
 		//Down
-		Rect r6 = new Rect(10f,cy+tmpw*3,w*3,tmpw-5);
-		Rect r6_tgl	= new Rect(15f,cy+tmpw*3+10,w*3,tmpw-5);
+		Rect r6 = new Rect(10f,cy+buttonHeight*3,buttonWidth*3,buttonHeight-5);
+		Rect r6_tgl	= new Rect(15f,cy+buttonHeight*3+10,buttonWidth*3,buttonHeight-5);
 		GUI.Box (r6, string.Empty, skin.box);
 		//response
 		if (Event.current.type == EventType.mouseDown) {
